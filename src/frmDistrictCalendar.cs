@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using SQLDB;
 using DevExpress.XtraScheduler;
 
 namespace DegreePlanner
@@ -15,7 +14,7 @@ namespace DegreePlanner
     {
         private readonly string ConnectionString;
         private readonly string Lodges;
-        private readonly SQLDB.SQLDB SQL;
+        private readonly SQLDB SQL;
         private readonly int UserId;
 
         /// <summary>
@@ -37,7 +36,7 @@ namespace DegreePlanner
             UserId = pUserId;
             Lodges = pLodges;
             RetDegreePlanId = 0;
-            SQL = new SQLDB.SQLDB(ConnectionString);
+            SQL = new SQLDB(ConnectionString);
         }
 
         private void calDegrees_EditAppointmentFormShowing(object sender, AppointmentFormEventArgs e)
@@ -45,12 +44,12 @@ namespace DegreePlanner
             string SqlCmd;
 
             // An appointment carries only its subject and start, so the plan is found again by
-            // rebuilding "lodge - degree" plus the date. This must match the subject format built
+            // rebuilding "lodge - degree" plus the start's date and time. This must match the subject format built
             // in LoadCalendar.
             SqlCmd = "select degreeplanid from degreeplan dp with(nolock) " +
                      "inner join lodge l with(nolock) on dp.lodgeno = l.lodgeno " +
                      "inner join degree d with(nolock) on dp.degreeno = d.degreeno " +
-                     "where l.name + ' - ' + d.name = {0} and thedate = '{1:MM/dd/yyyy}'";
+                     "where l.name + ' - ' + d.name = {0} and thedate = '{1:MM/dd/yyyy HH:mm:ss}'";
 
             SqlCmd = string.Format(SqlCmd, Utilities.SqlStr(e.Appointment.Subject), e.Appointment.Start);
             RetDegreePlanId = SQL.FetchValue(SqlCmd, 0);

@@ -47,7 +47,7 @@ namespace DegreePlanner
             }
 
             // The number is found by the chosen lodge's name, not by its position in the list.
-            RetLodgeNo = SQL.FetchValue($"select lodgeno from lodge with(nolock) where name = {Utilities.SqlStr(cboLodge.Text)}");
+            RetLodgeNo = SQL.FetchValue($"select lodgeno from lodge with(nolock) where name = {Utilities.SqlStr(cboLodge.Text)}", 0);
             Close();
         }
 

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using SQLDB;
 
 namespace DegreePlanner
 {
@@ -17,7 +16,7 @@ namespace DegreePlanner
     public class frmMemberHistory : DevExpress.XtraEditors.XtraForm
     {
         private readonly string ConnectionString;
-        private readonly SQLDB.SQLDB SQL;
+        private readonly SQLDB SQL;
         private readonly DataTable dtHistory          = new DataTable();
         private readonly int       MemberId;
 
@@ -31,7 +30,7 @@ namespace DegreePlanner
             ConnectionString = pConnectionString;
             MemberId = pMemberId;
             this.Text += " - " + MemberName;
-            SQL = new SQLDB.SQLDB(ConnectionString);
+            SQL = new SQLDB(ConnectionString);
         }
 
         private void frmMemberHistory_Load(object sender, EventArgs e)

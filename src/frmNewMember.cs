@@ -45,7 +45,7 @@ namespace DegreePlanner {
 					MessageBox.Show("You must select a lodge! Other lodges can be added later","Lodge Required",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 					return;
 				}
-				if (SQL.FetchValue(string.Format("select count(*) from member with(nolock) where name = {0} and lastname = {1}",Utilities.SqlStr(txtFirstName.Text),Utilities.SqlStr(txtLastName.Text))) > 0) {					
+				if (SQL.FetchValue(string.Format("select count(*) from member with(nolock) where name = {0} and lastname = {1}",Utilities.SqlStr(txtFirstName.Text),Utilities.SqlStr(txtLastName.Text)), 0) > 0) {					
 					var sLodges = "";
 					SQL.FetchFirst(string.Format("select name from lodge with(nolock) where lodgeno in(select lodgeno from memberlodge with(nolock) where memberid in(select memberid from member with(nolock) where name = {0} and lastname = {1}))",Utilities.SqlStr(txtFirstName.Text),Utilities.SqlStr(txtLastName.Text)));
 					while (!SQL.EOF()) {
@@ -62,7 +62,7 @@ namespace DegreePlanner {
 			}
 			// In Update mode the member's own row is excluded, so keeping an unchanged user name
 			// passes this check.
-			if (SQL.FetchValue(string.Format("select count(*) from member with(nolock) where username = {0}{1}",Utilities.SqlStr(txtUserName.Text),Mode == "Update" ? " and memberid <> " + MemberId : "")) > 0) {
+			if (SQL.FetchValue(string.Format("select count(*) from member with(nolock) where username = {0}{1}",Utilities.SqlStr(txtUserName.Text),Mode == "Update" ? " and memberid <> " + MemberId : ""), 0) > 0) {
 				MessageBox.Show(string.Format("This user name is already being used by another member!{0}You must manually change the user name until you find one that's not taken.{0}Try using the full first name.",Environment.NewLine),"User Name Already Exists",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);				
 				return;
 			}

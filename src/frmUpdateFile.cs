@@ -6,7 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-using SQLDB;
 
 namespace DegreePlanner
 {
@@ -17,7 +16,7 @@ namespace DegreePlanner
     public class frmUpdateFile : DevExpress.XtraEditors.XtraForm
     {
         private readonly string ConnectionString;
-        private readonly SQLDB.SQLDB SQL;
+        private readonly SQLDB SQL;
         private string FullFileName;
 
         private IContainer components;
@@ -31,7 +30,7 @@ namespace DegreePlanner
         {
             InitializeComponent();
             ConnectionString = pConnectionString;
-            SQL = new SQLDB.SQLDB(ConnectionString);
+            SQL = new SQLDB(ConnectionString);
         }
 
         private void cmdExit_Click(object sender, EventArgs e)
