@@ -205,6 +205,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private GridControl control;
         private string viewCaption = "";
         private int lastFocused = -1;
+        private bool updating;
 
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public OptionsBehavior OptionsBehavior { get; } = new OptionsBehavior();
@@ -222,6 +223,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             get { return control; }
             set
             {
+                if (control == value) return;
                 control = value;
                 if (value.MainView != this) value.MainView = this;
                 Grid.CurrentCellChanged += (s, e) => RaiseFocusedRowChanged();
@@ -231,12 +233,21 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (Grid.IsCurrentCellDirty && Grid.CurrentCell is DataGridViewCheckBoxCell)
                         Grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 };
+                // The handler's own changes to the row are not reported again.
                 Grid.CellValueChanged += (s, e) =>
                 {
-                    if (e.RowIndex < 0 || !(Grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)) return;
+                    if (updating || e.RowIndex < 0 || !(Grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)) return;
                     var row = (DataRowView)Grid.Rows[e.RowIndex].DataBoundItem;
-                    row.EndEdit();
-                    RowUpdated?.Invoke(this, new RowObjectEventArgs(e.RowIndex, row));
+                    updating = true;
+                    try
+                    {
+                        row.EndEdit();
+                        RowUpdated?.Invoke(this, new RowObjectEventArgs(e.RowIndex, row));
+                    }
+                    finally
+                    {
+                        updating = false;
+                    }
                 };
             }
         }
@@ -304,7 +315,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             set
             {
                 if (!IsDataRow(value)) return;
-                DataGridViewColumn first = Grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+                DataGridViewColumn first = Grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).FirstOrDefault();
                 if (first == null) return;
                 Grid.CurrentCell = Grid.Rows[value].Cells[first.Index];
                 Grid.ClearSelection();

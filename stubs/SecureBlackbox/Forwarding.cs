@@ -48,6 +48,7 @@ namespace SBSSHForwarding
             client.AddForwardedPort(forward);
             forward.Start();
             listener = new TcpListener(IPAddress.Parse(ListenHost), ListenPort);
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             listener.Start();
             ListenPort = ((IPEndPoint)listener.LocalEndpoint).Port;
             new Thread(Accept) { IsBackground = true }.Start(listener);
