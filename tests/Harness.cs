@@ -65,13 +65,15 @@ public abstract class FormTest : IDisposable
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
             done.Set();
         });
-        if (!done.Wait(TimeSpan.FromSeconds(90))) throw new TimeoutException("a form was left open");
+        if (!done.Wait(TimeSpan.FromSeconds(60))) throw new TimeoutException("a form was left open");
         if (failure != null) throw new Exception(failure.Message, failure);
         Assert.Empty(expected);
     }
 
     private void Answer()
     {
+        // A dialog that Mono shows again is the same form, so only the ones still open count as answered.
+        answered.RemoveAll(f => !f.Visible);
         if (expected.Count == 0) return;
         Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !answered.Contains(f) && expected[0].Key(f));
         // A form is answered on the tick after it is first seen, once its Load and Shown have run.
@@ -96,6 +98,14 @@ public abstract class FormTest : IDisposable
     /// <summary>When a message box with this caption opens, click the button.</summary>
     protected void ExpectMessage(string caption, string button = "OK") =>
         expected.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.Text == caption, f => Click(f, button)));
+
+    /// <summary>When a file dialog with this title opens, type the path as its file name and click the button.</summary>
+    protected void ExpectFile(string title, string path, string button) =>
+        expected.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.Text == title, f =>
+        {
+            All<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            Click(f, button);
+        }));
 
     protected static void Click(Control parent, string text) =>
         All<Button>(parent).First(b => b.Text.Replace("&", "") == text).PerformClick();

@@ -206,6 +206,7 @@ namespace SqlServer
         /// <summary>The statement's text with the T-SQL that SQLite reads otherwise rewritten, token by token.</summary>
         private static string Translate(List<Token> tokens)
         {
+            tokens = QualifyOrderBy(tokens);
             var sb = new StringBuilder();
             for (int i = 0; i < tokens.Count; i++)
             {
@@ -231,6 +232,38 @@ namespace SqlServer
                 sb.Append(' ').Append(text);
             }
             return sb.ToString();
+        }
+
+        /// <summary>
+        /// SQL Server reads a bare name in ORDER BY as the select list's column of that name; SQLite finds
+        /// it ambiguous when two joined tables have it, so it is qualified as the select list writes it.
+        /// </summary>
+        private static List<Token> QualifyOrderBy(List<Token> tokens)
+        {
+            int depth = 0, from = -1, orderBy = -1;
+            for (int i = 0; i < tokens.Count; i++)
+            {
+                string word = tokens[i].Text.ToLowerInvariant();
+                if (word == "(") depth++;
+                else if (word == ")") depth--;
+                else if (depth == 0 && word == "union") return tokens;
+                else if (depth == 0 && word == "from" && from < 0) from = i;
+                else if (depth == 0 && word == "order" && i + 1 < tokens.Count && tokens[i + 1].Text.ToLowerInvariant() == "by") orderBy = i + 2;
+            }
+            if (from < 0 || orderBy < 0 || tokens[0].Text.ToLowerInvariant() != "select") return tokens;
+            var qualified = new Dictionary<string, Token[]>(StringComparer.OrdinalIgnoreCase);
+            for (int i = 1; i + 2 < from; i++)
+                if (tokens[i + 1].Text == "." && (i == 1 || tokens[i - 1].Text == "," || tokens[i - 1].Text.ToLowerInvariant() == "distinct") && (i + 3 == from || tokens[i + 3].Text == ","))
+                    qualified[tokens[i + 2].Text] = new[] { tokens[i], tokens[i + 1], tokens[i + 2] };
+            var result = tokens.Take(orderBy).ToList();
+            for (int i = orderBy; i < tokens.Count; i++)
+            {
+                Token[] full;
+                bool bare = tokens[i].Kind == TokenKind.Word && tokens[i - 1].Text != "." && (i + 1 == tokens.Count || tokens[i + 1].Text != ".");
+                if (bare && qualified.TryGetValue(tokens[i].Text, out full)) result.AddRange(full);
+                else result.Add(tokens[i]);
+            }
+            return result;
         }
 
         private enum TokenKind { Word, String, Number, Variable, Symbol }
