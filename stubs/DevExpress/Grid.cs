@@ -228,11 +228,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (value.MainView != this) value.MainView = this;
                 Grid.CurrentCellChanged += (s, e) => RaiseFocusedRowChanged();
                 // A tick in a check box cell is committed at once and reported as a row update.
-                Grid.CurrentCellDirtyStateChanged += (s, e) =>
-                {
-                    if (Grid.IsCurrentCellDirty && Grid.CurrentCell is DataGridViewCheckBoxCell)
-                        Grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
-                };
+                Grid.CurrentCellDirtyStateChanged += (s, e) => CommitCheck();
+                Grid.CellMouseUp += (s, e) => Grid.BeginInvoke((Action)CommitCheck);
                 // The handler's own changes to the row are not reported again.
                 Grid.CellValueChanged += (s, e) =>
                 {
@@ -250,6 +247,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                     }
                 };
             }
+        }
+
+        private void CommitCheck()
+        {
+            // Mono's check box cell toggles its edited value without marking the cell dirty.
+            DataGridViewCell cell = Grid.CurrentCell;
+            if (cell is DataGridViewCheckBoxCell && (Grid.IsCurrentCellDirty || !Equals(cell.EditedFormattedValue, cell.FormattedValue)))
+                Grid.EndEdit();
         }
 
         private DataGridView Grid => control.Grid;
