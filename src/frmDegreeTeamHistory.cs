@@ -29,7 +29,7 @@ namespace DegreePlanner
         /// </summary>
         private void frmDegreeTeamHistory_Load(object sender, EventArgs e)
         {
-            string SqlCmd = "select dp.thedate as date,l.name as lodge,d.name as degree,dp.candidate " +
+            string SqlCmd = "select dp.thedate as Date,l.name as Lodge,d.name as Degree,dp.candidate as Candidate " +
                             "from degreeplan dp with(nolock) " +
                             "inner join lodge l with(nolock) on dp.lodgeno = l.lodgeno " +
                             "inner join degree d with(nolock) on dp.degreeno = d.degreeno " +
