@@ -116,7 +116,6 @@ namespace DevExpress.XtraEditors.Repository
         private readonly ComboBox owner;
         internal ComboBoxItemCollection(ComboBox owner) { this.owner = owner; }
         public int Count => owner.Items.Count;
-        public object this[int index] => owner.Items[index];
         public void Add(object item) { owner.Items.Add(item); }
         public void AddRange(object[] items) { owner.Items.AddRange(items); }
         public void Clear() { owner.Items.Clear(); }

@@ -25,29 +25,23 @@ namespace SBSSHForwarding
         public string Address { get; set; }
         public int Port { get; set; } = SBSSHConstants.SSHConstants.DefaultPort;
         public string Username { get; set; }
-        public string Password { get; set; }
         public TElSSHKey Key { get; set; }
-        public string ListenHost { get; set; } = "127.0.0.1";
         public int ListenPort { get; set; }
         public string DestHost { get; set; }
         public int DestPort { get; set; }
-        public bool Active => listener != null;
 
         protected abstract TElSSHForwardingSession CreateSession();
 
-        /// <summary>Connects to the SSH server and starts listening on ListenHost:ListenPort.</summary>
+        /// <summary>Connects to the SSH server with the client key and starts listening on 127.0.0.1:ListenPort.</summary>
         public void Open()
         {
-            var auth = new List<AuthenticationMethod>();
-            if (Key?.KeyFile != null) auth.Add(new PrivateKeyAuthenticationMethod(Username, Key.KeyFile));
-            if (!string.IsNullOrEmpty(Password)) auth.Add(new PasswordAuthenticationMethod(Username, Password));
-            var client = new SshClient(new ConnectionInfo(Address, Port, Username, auth.ToArray()));
+            var client = new SshClient(new ConnectionInfo(Address, Port, Username, new PrivateKeyAuthenticationMethod(Username, Key.KeyFile)));
             client.Connect();
             TunnelList.Client = client;
             forward = new ForwardedPortLocal("127.0.0.1", 0, DestHost, (uint)DestPort);
             client.AddForwardedPort(forward);
             forward.Start();
-            listener = new TcpListener(IPAddress.Parse(ListenHost), ListenPort);
+            listener = new TcpListener(IPAddress.Loopback, ListenPort);
             listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             listener.Start();
             ListenPort = ((IPEndPoint)listener.LocalEndpoint).Port;
