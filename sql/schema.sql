@@ -21,7 +21,7 @@ create table degreeteamadmin (record int identity(1,1) not null primary key, deg
 go
 create table degreeteammember (record int identity(1,1) not null primary key, degreeteamid int not null, memberid int not null)
 go
-create table degreeplan (degreeplanid int identity(1,1) not null primary key, lodgeno smallint not null, degreeno smallint not null, thedate datetime not null, candidate varchar(64) not null default '', degreeteamid int null)
+create table degreeplan (degreeplanid int identity(1,1) not null primary key, lodgeno smallint not null, degreeno smallint not null, thedate datetime not null, candidate varchar(64) not null default '', degreeteamid int null references degreeteam(degreeteamid) on delete set null)
 go
 create table degreeplanofficer (record int identity(1,1) not null primary key, degreeplanid int not null, officerid int not null, memberid int null, backupmemberid int null)
 go

@@ -61,6 +61,13 @@ public class TeamTests : FormTest
         ExpectMessage("Delete Degree Team?", "Yes");
         Get<Button>(f, "cmdDeleteTeam").PerformClick();
         Assert.Equal("0|0|0", Scalar("select (select count(*) from degreeteam where degreeteamid = 2) || '|' || (select count(*) from degreeteammember where degreeteamid = 2) || '|' || (select count(*) from degreeteamadmin where degreeteamid = 2)"));
+
+        // The team left loaded is the sample one, chosen for two plans: deleting it clears them.
+        Assert.Equal("Niagara A District Degree Team", team.Text);
+        ExpectMessage("Info");
+        ExpectMessage("Delete Degree Team?", "Yes");
+        Get<Button>(f, "cmdDeleteTeam").PerformClick();
+        Assert.Equal("0|2", Scalar("select (select count(*) from degreeteam) || '|' || (select count(*) from degreeplan where degreeteamid is null and candidate in ('Bro. Paul Young', 'Bro. Mark Hall'))"));
     });
 
     [Fact]

@@ -1,6 +1,7 @@
 // Stands in for SQL Server: runs the T-SQL the program sends on SQLite (Mono.Data.Sqlite). Table hints go,
 // isnull becomes ifnull, @@IDENTITY the last inserted row id, + beside a text literal joins text, date
 // literals become the ISO text the datetime columns hold, and declare/set variables live for one batch.
+// Foreign keys are enforced, as SQL Server does.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -47,6 +48,8 @@ namespace SqlServer
             bool isNew = path == ":memory:" || !File.Exists(path);
             connection = new SqliteConnection("Data Source=" + path);
             connection.Open();
+            using (var cmd = new SqliteCommand("pragma foreign_keys = on", connection))
+                cmd.ExecuteNonQuery();
             if (!isNew) return;
             foreach (string chunk in Regex.Split(File.ReadAllText(schemaFile), @"^\s*go\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
             {
