@@ -57,8 +57,7 @@ namespace DegreePlanner
             NewTunnel.ListenPort = Convert.ToInt32(Setting("TunnelPort"));
             NewTunnel.DestHost = Setting("SqlHost");
             NewTunnel.DestPort = Convert.ToInt32(Setting("SqlPort"));
-            if (Setting("PingInterval") != null)
-                NewTunnel.Interval = Convert.ToInt32(Setting("PingInterval"));
+            NewTunnel.Interval = Convert.ToInt32(Setting("PingInterval"));
             NewTunnel.Open();
             Tunnel = NewTunnel;
 
@@ -82,12 +81,6 @@ namespace DegreePlanner
 
         private void cmdLogin_Click(object sender, EventArgs e)
         {
-            if (txtUserName.Text == "")
-            {
-                MessageBox.Show("You must enter your user name!", "User Name Required", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                return;
-            }
-
             DataTable Member;
             try
             {
@@ -173,9 +166,6 @@ namespace DegreePlanner
         private void LoadDegreePlan(int pDegreePlanId)
         {
             DataTable Plan = Fetch("select l.name as lodge,d.name as degree,dp.thedate,dp.candidate from degreeplan dp with(nolock) inner join lodge l with(nolock) on dp.lodgeno = l.lodgeno inner join degree d with(nolock) on dp.degreeno = d.degreeno where dp.degreeplanid = @degreeplanid", new SqlParameter("@degreeplanid", pDegreePlanId));
-            if (Plan.Rows.Count == 0)
-                return;
-
             lblDegreePlan.Text = string.Format("Degree Plan: {0} - {1}{4}{2:MMM dd yyyy, h:mm tt} - {3}", Plan.Rows[0]["Lodge"], Plan.Rows[0]["Degree"], Convert.ToDateTime(Plan.Rows[0]["TheDate"]), Plan.Rows[0]["Candidate"], Environment.NewLine);
         }
 

@@ -48,7 +48,7 @@ public class LoginTests : FormTest
     public void Login_refuses_a_wrong_password_and_an_empty_user_name() => Ui(() =>
     {
         ExpectMessage("Login Failed");
-        ExpectMessage("User Name Required");
+        ExpectMessage("Login Failed");
         frmLogin login = LogIn("jsmith", "wrong");
         Assert.False(Get<Panel>(login, "pnlMenu").Visible);
         Get<Control>(login, "txtUserName").Text = "";

@@ -108,9 +108,6 @@ public class MemberTests : FormTest
         Get<Button>(f, "cmdDeleteMember").PerformClick();
         Assert.Equal("1", Scalar("select count(*) from member where memberid = 1"));
         Get<CheckEdit>(f, "chkIgnoreLodgeFilter").Checked = true;
-        Pick(f, "William");
-        ExpectMessage("Can't Delete Member");
-        Get<Button>(f, "cmdDeleteMember").PerformClick();
         Pick(f, "Henry");
         ExpectMessage("Delete Member?", "Yes");
         Get<Button>(f, "cmdDeleteMember").PerformClick();

@@ -129,28 +129,14 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public class FocusedRowChangedEventArgs : EventArgs
-    {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
-        {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
-            FocusedRowHandle = focusedRowHandle;
-        }
-        public int PrevFocusedRowHandle { get; }
-        public int FocusedRowHandle { get; }
-    }
+    public class FocusedRowChangedEventArgs : EventArgs { }
 
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
     public class RowObjectEventArgs : EventArgs
     {
-        public RowObjectEventArgs(int rowHandle, object row)
-        {
-            RowHandle = rowHandle;
-            Row = row;
-        }
+        public RowObjectEventArgs(int rowHandle) { RowHandle = rowHandle; }
         public int RowHandle { get; }
-        public object Row { get; }
     }
 
     public delegate void RowObjectEventHandler(object sender, RowObjectEventArgs e);
@@ -239,7 +225,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     try
                     {
                         row.EndEdit();
-                        RowUpdated?.Invoke(this, new RowObjectEventArgs(e.RowIndex, row));
+                        RowUpdated?.Invoke(this, new RowObjectEventArgs(e.RowIndex));
                     }
                     finally
                     {
@@ -333,9 +319,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             int now = FocusedRowHandle;
             if (now == lastFocused) return;
-            int prev = lastFocused;
             lastFocused = now;
-            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, now));
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs());
         }
 
         public object GetFocusedRowCellValue(GridColumn column)

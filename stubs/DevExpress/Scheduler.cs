@@ -30,14 +30,10 @@ namespace DevExpress.XtraScheduler
     {
         public Appointment(AppointmentType type, DateTime start, DateTime end, string subject)
         {
-            Type = type;
             Start = start;
-            End = end;
             Subject = subject;
         }
-        public AppointmentType Type { get; }
         public DateTime Start { get; }
-        public DateTime End { get; }
         public string Subject { get; }
     }
 
@@ -274,10 +270,7 @@ namespace DevExpress.XtraScheduler
             base.OnMouseDoubleClick(e);
             Appointment apt = AppointmentAt(e.Location);
             if (apt == null) return;
-            var args = new AppointmentFormEventArgs(apt);
-            EditAppointmentFormShowing?.Invoke(this, args);
-            if (!args.Handled)
-                MessageBox.Show(string.Format("{0}{1}{2:g} - {3:g}", apt.Subject, Environment.NewLine, apt.Start, apt.End), Text);
+            EditAppointmentFormShowing?.Invoke(this, new AppointmentFormEventArgs(apt));
         }
     }
 }

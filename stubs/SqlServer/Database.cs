@@ -14,7 +14,7 @@ using Mono.Data.Sqlite;
 
 namespace SqlServer
 {
-    public enum SqlType { Int, SmallInt, BigInt, Bit, DateTime, Float, NVarChar, VarBinary }
+    public enum SqlType { Int, SmallInt, Bit, DateTime, NVarChar }
 
     public class ResultSet
     {
@@ -121,8 +121,6 @@ namespace SqlServer
                 object value;
                 if (!variables.TryGetValue(t.Text, out value))
                     throw new SqlError(137, string.Format("Must declare the scalar variable \"{0}\".", t.Text));
-                if (value is DateTime) value = ((DateTime)value).ToString(IsoFormat, CultureInfo.InvariantCulture);
-                if (value is bool) value = (bool)value ? 1 : 0;
                 cmd.Parameters.AddWithValue(t.Text, value ?? DBNull.Value);
             }
             return cmd;
@@ -168,23 +166,16 @@ namespace SqlServer
             return result;
         }
 
-        /// <summary>The declared column type where there is one, else the kind of the values it holds.</summary>
+        /// <summary>The declared column type where there is one; a computed column (count(*), @@IDENTITY, isnull,
+        /// a variable) is text when it holds text, else int.</summary>
         private static SqlType TypeOf(string declared, List<object> values)
         {
-            if (declared.Contains("bigint")) return SqlType.BigInt;
-            if (declared.Contains("smallint") || declared.Contains("tinyint")) return SqlType.SmallInt;
+            if (declared.Contains("smallint")) return SqlType.SmallInt;
             if (declared.Contains("int")) return SqlType.Int;
             if (declared == "bit") return SqlType.Bit;
             if (declared.Contains("date")) return SqlType.DateTime;
             if (declared.Contains("char") || declared.Contains("text")) return SqlType.NVarChar;
-            if (declared.Contains("binary") || declared.Contains("blob")) return SqlType.VarBinary;
-            if (declared.Contains("float") || declared.Contains("real") || declared.Contains("decimal") || declared.Contains("numeric")) return SqlType.Float;
-            if (values.Count == 0 || values.Any(v => v is string)) return SqlType.NVarChar;
-            if (values.All(v => v is bool)) return SqlType.Bit;
-            if (values.All(v => v is DateTime)) return SqlType.DateTime;
-            if (values.All(v => v is byte[])) return SqlType.VarBinary;
-            if (values.Any(v => v is double || v is float || v is decimal)) return SqlType.Float;
-            return values.All(v => System.Convert.ToInt64(v) >= int.MinValue && System.Convert.ToInt64(v) <= int.MaxValue) ? SqlType.Int : SqlType.BigInt;
+            return values.Count == 0 || values.Any(v => v is string) ? SqlType.NVarChar : SqlType.Int;
         }
 
         private static object Convert(object value, SqlType type)
@@ -194,17 +185,14 @@ namespace SqlServer
             {
                 case SqlType.Int: return System.Convert.ToInt32(value);
                 case SqlType.SmallInt: return System.Convert.ToInt16(value);
-                case SqlType.BigInt: return System.Convert.ToInt64(value);
                 case SqlType.Bit: return System.Convert.ToBoolean(value is string ? (object)((string)value != "0") : value);
-                case SqlType.Float: return System.Convert.ToDouble(value);
                 case SqlType.DateTime: return value is DateTime ? value : DateTime.Parse(value.ToString(), CultureInfo.InvariantCulture);
-                case SqlType.VarBinary: return value as byte[] ?? Encoding.UTF8.GetBytes(value.ToString());
                 default: return value is DateTime ? ((DateTime)value).ToString(IsoFormat, CultureInfo.InvariantCulture) : System.Convert.ToString(value, CultureInfo.InvariantCulture);
             }
         }
 
-        private static readonly string[] Hints = { "nolock", "rowlock", "updlock", "readpast", "holdlock" };
-        private static readonly string[] DateFormats = { "M/d/yyyy", "M/d/yyyy H:mm", "M/d/yyyy H:mm:ss", "M/d/yyyy h:mm:ss tt", "M/d/yyyy h:mm tt", "yyyy-MM-dd", "yyyy-MM-dd H:mm", "yyyy-MM-dd H:mm:ss" };
+        private static readonly string[] Hints = { "nolock", "rowlock" };
+        private const string DateFormat = "M/d/yyyy H:mm:ss";
 
         /// <summary>The statement's text with the T-SQL that SQLite reads otherwise rewritten, token by token.</summary>
         private static string Translate(List<Token> tokens)
@@ -228,10 +216,9 @@ namespace SqlServer
                 {
                     DateTime date;
                     string inner = text.Substring(1, text.Length - 2);
-                    if (DateTime.TryParseExact(inner, DateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
+                    if (DateTime.TryParseExact(inner, DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
                         text = "'" + date.ToString(IsoFormat, CultureInfo.InvariantCulture) + "'";
                 }
-                else if (t.Kind == TokenKind.Word && text.StartsWith("[")) text = "\"" + text.Substring(1, text.Length - 2) + "\"";
                 sb.Append(' ').Append(text);
             }
             return sb.ToString();
@@ -298,9 +285,8 @@ namespace SqlServer
                 int start = i;
                 if (char.IsWhiteSpace(c)) { i++; continue; }
                 if (c == '-' && i + 1 < sql.Length && sql[i + 1] == '-') break;
-                if (c == '\'' || ((c == 'N' || c == 'n') && i + 1 < sql.Length && sql[i + 1] == '\''))
+                if (c == '\'')
                 {
-                    if (c != '\'') start = ++i;
                     i++;
                     while (i < sql.Length && !(sql[i] == '\'' && (i + 1 >= sql.Length || sql[i + 1] != '\''))) i += sql[i] == '\'' ? 2 : 1;
                     i++;
@@ -313,15 +299,9 @@ namespace SqlServer
                     string name = sql.Substring(start, i - start);
                     tokens.Add(new Token { Kind = name.StartsWith("@@") ? TokenKind.Word : TokenKind.Variable, Text = name });
                 }
-                else if (c == '[')
+                else if (char.IsLetter(c) || c == '_')
                 {
-                    while (i < sql.Length && sql[i] != ']') i++;
-                    i++;
-                    tokens.Add(new Token { Kind = TokenKind.Word, Text = sql.Substring(start, i - start) });
-                }
-                else if (char.IsLetter(c) || c == '_' || c == '#')
-                {
-                    while (i < sql.Length && (char.IsLetterOrDigit(sql[i]) || sql[i] == '_' || sql[i] == '$' || sql[i] == '#')) i++;
+                    while (i < sql.Length && (char.IsLetterOrDigit(sql[i]) || sql[i] == '_' || sql[i] == '$')) i++;
                     tokens.Add(new Token { Kind = TokenKind.Word, Text = sql.Substring(start, i - start) });
                 }
                 else if (char.IsDigit(c))

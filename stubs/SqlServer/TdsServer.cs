@@ -254,11 +254,8 @@ namespace SqlServer
                 {
                     case SqlType.Int: w.Write(new byte[] { 0x26, 4 }); break;
                     case SqlType.SmallInt: w.Write(new byte[] { 0x26, 2 }); break;
-                    case SqlType.BigInt: w.Write(new byte[] { 0x26, 8 }); break;
                     case SqlType.Bit: w.Write(new byte[] { 0x68, 1 }); break;
                     case SqlType.DateTime: w.Write(new byte[] { 0x6F, 8 }); break;
-                    case SqlType.Float: w.Write(new byte[] { 0x6D, 8 }); break;
-                    case SqlType.VarBinary: w.Write((byte)0xA5); w.Write((ushort)0xFFFF); break;
                     default: w.Write((byte)0xE7); w.Write((ushort)8000); w.Write(Collation); break;
                 }
                 WriteBVarChar(w, rs.Names[i]);
@@ -273,15 +270,6 @@ namespace SqlServer
 
         private static void WriteValue(BinaryWriter w, SqlType type, object value)
         {
-            if (type == SqlType.VarBinary)
-            {
-                if (value == null) { w.Write(ulong.MaxValue); return; }
-                var bytes = (byte[])value;
-                w.Write((ulong)bytes.Length);
-                if (bytes.Length > 0) { w.Write(bytes.Length); w.Write(bytes); }
-                w.Write(0);
-                return;
-            }
             if (type == SqlType.NVarChar)
             {
                 if (value == null) { w.Write((ushort)0xFFFF); return; }
@@ -296,9 +284,7 @@ namespace SqlServer
             {
                 case SqlType.Int: w.Write((byte)4); w.Write((int)value); break;
                 case SqlType.SmallInt: w.Write((byte)2); w.Write((short)value); break;
-                case SqlType.BigInt: w.Write((byte)8); w.Write((long)value); break;
                 case SqlType.Bit: w.Write((byte)1); w.Write((bool)value ? (byte)1 : (byte)0); break;
-                case SqlType.Float: w.Write((byte)8); w.Write((double)value); break;
                 case SqlType.DateTime:
                     var date = (DateTime)value;
                     w.Write((byte)8);
@@ -339,37 +325,17 @@ namespace SqlServer
             byte type = r.ReadByte();
             switch (type)
             {
-                case 0x26: case 0x68: case 0x6D: case 0x6F:
+                case 0x26:
                 {
                     r.ReadByte();
                     int length = r.ReadByte();
                     if (length == 0) return null;
-                    byte[] b = r.ReadBytes(length);
-                    if (type == 0x68) return b[0] != 0;
-                    if (type == 0x6D) return length == 4 ? BitConverter.ToSingle(b, 0) : BitConverter.ToDouble(b, 0);
-                    if (type == 0x6F)
-                        return length == 4 ? BaseDate.AddDays(BitConverter.ToUInt16(b, 0)).AddMinutes(BitConverter.ToUInt16(b, 2))
-                            : BaseDate.AddDays(BitConverter.ToInt32(b, 0)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(b, 4) / 0.3));
-                    return length == 1 ? b[0] : length == 2 ? BitConverter.ToInt16(b, 0) : length == 4 ? BitConverter.ToInt32(b, 0) : (object)BitConverter.ToInt64(b, 0);
+                    return BitConverter.ToInt32(r.ReadBytes(length), 0);
                 }
-                case 0x6A: case 0x6C:
-                {
-                    r.ReadByte();
-                    r.ReadByte();
-                    byte scale = r.ReadByte();
-                    int length = r.ReadByte();
-                    if (length == 0) return null;
-                    bool positive = r.ReadByte() == 1;
-                    byte[] b = r.ReadBytes(length - 1);
-                    decimal value = 0;
-                    for (int i = b.Length - 1; i >= 0; i--) value = value * 256 + b[i];
-                    for (int i = 0; i < scale; i++) value /= 10;
-                    return positive ? value : -value;
-                }
-                case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD:
+                case 0xE7: case 0xA5:
                 {
                     ushort max = r.ReadUInt16();
-                    bool text = type != 0xA5 && type != 0xAD;
+                    bool text = type == 0xE7;
                     if (text) r.ReadBytes(5);
                     byte[] data;
                     if (max == 0xFFFF)
@@ -387,8 +353,7 @@ namespace SqlServer
                         if (length == 0xFFFF) return null;
                         data = r.ReadBytes(length);
                     }
-                    if (!text) return data;
-                    return type == 0xE7 || type == 0xEF ? Encoding.Unicode.GetString(data) : Encoding.GetEncoding(1252).GetString(data);
+                    return text ? Encoding.Unicode.GetString(data) : (object)data;
                 }
                 default:
                     throw new SqlError(8016, string.Format("The incoming RPC has a parameter of type 0x{0:X2} that this server does not read.", type));
