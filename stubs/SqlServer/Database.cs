@@ -166,8 +166,7 @@ namespace SqlServer
             return result;
         }
 
-        /// <summary>The declared column type where there is one; a computed column (count(*), @@IDENTITY, isnull,
-        /// a variable) is text when it holds text, else int.</summary>
+        /// <summary>The declared column type where there is one; a computed column (count(*), @@IDENTITY, isnull, a variable) is text when it holds text, else int.</summary>
         private static SqlType TypeOf(string declared, List<object> values)
         {
             if (declared.Contains("smallint")) return SqlType.SmallInt;
