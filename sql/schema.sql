@@ -1,7 +1,7 @@
 -- The DegreePlanner database: every table and column that the forms' SQL names (T-SQL, SQL Server).
 create table lodge (lodgeno smallint not null primary key, name varchar(64) not null, district varchar(32) not null)
 go
-create table member (memberid int identity(1,1) not null primary key, name varchar(32) not null, lastname varchar(32) not null, username varchar(32) not null, password varchar(32) not null, city varchar(32) not null default '', phone varchar(10) not null default '', cell varchar(10) not null default '', email varchar(128) not null default '', status varchar(16) not null default 'ACTIVE', rank varchar(16) not null default 'Bro.', motherlodgeonly bit not null default 0)
+create table member (memberid int identity(1,1) not null primary key, name varchar(32) not null, lastname varchar(32) not null, username varchar(32) not null, password varchar(128) not null, city varchar(32) not null default '', phone varchar(10) not null default '', cell varchar(10) not null default '', email varchar(128) not null default '', status varchar(16) not null default 'ACTIVE', rank varchar(16) not null default 'Bro.', motherlodgeonly bit not null default 0)
 go
 create table memberlodge (memberid int not null, lodgeno smallint not null)
 go

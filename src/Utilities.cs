@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -296,6 +297,30 @@ namespace DegreePlanner
             }
 
             return sb.ToString();
+        }
+
+        //***************************
+        // Passwords are stored as "salt:hash", a random salt and the PBKDF2 (HMAC-SHA256) hash of the
+        // password with it, both in base64, so the member table never holds the password itself.
+        public static string HashPassword(string Password)
+        {
+            byte[] Salt = new byte[16];
+            using (RandomNumberGenerator Rng = RandomNumberGenerator.Create())
+                Rng.GetBytes(Salt);
+            return Convert.ToBase64String(Salt) + ":" + HashPassword(Password, Salt);
+        }
+
+        private static string HashPassword(string Password, byte[] Salt)
+        {
+            using (Rfc2898DeriveBytes Hash = new Rfc2898DeriveBytes(Password, Salt, 10000, HashAlgorithmName.SHA256))
+                return Convert.ToBase64String(Hash.GetBytes(32));
+        }
+
+        // True when Password hashes, with the stored salt, to the stored hash.
+        public static bool CheckPassword(string Password, string Stored)
+        {
+            string[] Parts = Stored.Split(':');
+            return Parts.Length == 2 && HashPassword(Password, Convert.FromBase64String(Parts[0])) == Parts[1];
         }
 
         //***************************

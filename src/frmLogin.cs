@@ -85,7 +85,7 @@ namespace DegreePlanner
             try
             {
                 OpenTunnel();
-                Member = Fetch("select memberid from member with(nolock) where username = @username and password = @password", new SqlParameter("@username", txtUserName.Text), new SqlParameter("@password", txtPassword.Text));
+                Member = Fetch("select memberid,password from member with(nolock) where username = @username", new SqlParameter("@username", txtUserName.Text));
             }
             catch (Exception Ex)
             {
@@ -93,7 +93,7 @@ namespace DegreePlanner
                 return;
             }
 
-            if (Member.Rows.Count == 0)
+            if (Member.Rows.Count == 0 || !Utilities.CheckPassword(txtPassword.Text, Member.Rows[0]["password"].ToString()))
             {
                 MessageBox.Show("The user name or password is not correct!", "Login Failed", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;

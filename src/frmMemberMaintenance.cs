@@ -180,8 +180,8 @@ namespace DegreePlanner {
         }
 
         /// <summary>
-        /// Sets a new random six-character password and shows it once in a text box, so staff can
-        /// pass it on. It is not displayed again anywhere on this screen.
+        /// Sets a new random six-character password, stores only its hash, and shows it once in a
+        /// text box, so staff can pass it on. It is not displayed again anywhere on this screen.
         /// </summary>
         void cmdResetPassword_Click(object sender, EventArgs e) {
             if ( LoadedMemberId == 0 )
@@ -190,7 +190,7 @@ namespace DegreePlanner {
             string NewPassword = Utilities.RandomString( 6 );
 
             SQL.BatchInit();
-            SQL.BatchAdd( $"update member set password = {Utilities.SqlStr( NewPassword )} where memberid = {LoadedMemberId}" );
+            SQL.BatchAdd( $"update member set password = {Utilities.SqlStr( Utilities.HashPassword( NewPassword ) )} where memberid = {LoadedMemberId}" );
             SQL.BatchExec();
 
             Utilities.MessageTextBox( "Password", $"Member {txtFirstName.Text + " " + txtLastName.Text} has a new temporary password...", NewPassword );

@@ -70,9 +70,9 @@ namespace DegreePlanner {
 				SQL.BatchInit();
 				SQL.BatchAdd("declare @newid as int");
 				SQL.BatchAdd("declare @lodgeno as smallint");
-				// A random 6-character password is stored because the user is told to use Reset
-				// Password to get a usable one.
-				SQL.BatchAdd(string.Format("insert into member with(rowlock) (name,lastname,username,password,city,phone,cell,email,status,rank) values({0},{1},{2},{3},'','','','','ACTIVE','Bro.')",Utilities.SqlStr(txtFirstName.Text),Utilities.SqlStr(txtLastName.Text),Utilities.SqlStr(txtUserName.Text),Utilities.SqlStr(Utilities.RandomString(6))));
+				// The hash of a random 6-character password is stored because the user is told to use
+				// Reset Password to get a usable one.
+				SQL.BatchAdd(string.Format("insert into member with(rowlock) (name,lastname,username,password,city,phone,cell,email,status,rank) values({0},{1},{2},{3},'','','','','ACTIVE','Bro.')",Utilities.SqlStr(txtFirstName.Text),Utilities.SqlStr(txtLastName.Text),Utilities.SqlStr(txtUserName.Text),Utilities.SqlStr(Utilities.HashPassword(Utilities.RandomString(6)))));
 				// The new id has to be captured right after the member insert, before any other
 				// statement runs in the batch.
 				SQL.BatchAdd("set @newid = @@IDENTITY");

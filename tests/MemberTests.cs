@@ -66,6 +66,7 @@ public class MemberTests : FormTest
         Get<Button>(f, "cmdAddMember").PerformClick();
         Assert.Equal("Peter", Get<TextEdit>(f, "txtFirstName").Text);
         Assert.Equal("15", Scalar("select ml.lodgeno from memberlodge ml inner join member m on ml.memberid = m.memberid where m.username = 'pgrant'"));
+        Assert.Matches("^[A-Za-z0-9+/]{22}==:[A-Za-z0-9+/]{43}=$", Scalar("select password from member where username = 'pgrant'"));
 
         ExpectMessage("Note");
         Expect<frmNewMember>(n =>
@@ -167,7 +168,9 @@ public class MemberTests : FormTest
         });
         Get<Button>(f, "cmdResetPassword").PerformClick();
         Assert.Equal(6, shown.Length);
-        Assert.Equal(shown, Scalar("select password from member where memberid = 2"));
+        string stored = Scalar("select password from member where memberid = 2");
+        Assert.NotEqual(shown, stored);
+        Assert.True(Utilities.CheckPassword(shown, stored));
     });
 
     [Fact]
