@@ -118,7 +118,7 @@ namespace DegreePlanner
 
         /// <summary>
         /// Returns null for an empty statement or any non-timeout error, after showing the SQL in a
-        /// message box; callers that index Tables[0] then throw.
+        /// message box; the fetches then read no rows.
         /// </summary>
         private System.Data.DataSet ExecuteStatement(string SQLStatement)
         {
@@ -222,7 +222,7 @@ namespace DegreePlanner
             // Wraps the caller's query so the server returns a single 1 or 0 row.
             rsData = ExecuteStatement(string.Format("if exists ({0}) select 1 else select 0",SQLStatement));
 
-            ret = System.Convert.ToBoolean(rsData.Tables[0].Rows[0][0]);
+            ret = rsData != null && System.Convert.ToBoolean(rsData.Tables[0].Rows[0][0]);
 
             return ret;
         }
@@ -231,8 +231,8 @@ namespace DegreePlanner
         {
             RowIndex = 0;
             rsData = ExecuteStatement(SQLStatement);
-            // Sets EOF for an empty result; the return value is always true.
-            rsEOF = !(RowIndex < rsData.Tables[0].Rows.Count);
+            // Sets EOF for an empty or failed result; the return value is always true.
+            rsEOF = rsData == null || !(RowIndex < rsData.Tables[0].Rows.Count);
             return true;
         }
 
@@ -243,14 +243,14 @@ namespace DegreePlanner
         }
 
         /// <summary>
-        /// Returns DefaultValue only when there are no rows; a null first cell becomes "" through
-        /// ToString.
+        /// Returns DefaultValue only when there are no rows or the statement failed; a null first
+        /// cell becomes "" through ToString.
         /// </summary>
         public string FetchValue(string SQLStatement, string DefaultValue)
         {
             string Ret;
             rsData = ExecuteStatement(SQLStatement);
-            if (rsData.Tables[0].Rows.Count > 0)
+            if (rsData != null && rsData.Tables[0].Rows.Count > 0)
             {
                 Ret = rsData.Tables[0].Rows[0][0].ToString();
             }
@@ -265,7 +265,7 @@ namespace DegreePlanner
         {
             int Ret;
             rsData = ExecuteStatement(SQLStatement);
-            if (rsData.Tables[0].Rows.Count > 0)
+            if (rsData != null && rsData.Tables[0].Rows.Count > 0)
             {
                 // A null first cell also falls back to DefaultValue.
                 if (rsData.Tables[0].Rows[0][0] == DBNull.Value)

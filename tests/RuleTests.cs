@@ -25,6 +25,18 @@ public class RuleTests : FormTest
     }
 
     [Fact]
+    public void SQLDB_reads_a_failed_statement_as_no_rows() => Ui(() =>
+    {
+        var sql = new SQLDB(ConnectionString);
+        for (int i = 0; i < 4; i++) ExpectMessage("SQL Error");
+        sql.FetchFirst("select nosuchcolumn from lodge");
+        Assert.True(sql.EOF());
+        Assert.Equal(7, sql.FetchValue("select nosuchcolumn from lodge", 7));
+        Assert.Equal("none", sql.FetchValue("select nosuchcolumn from lodge", "none"));
+        Assert.False(sql.FetchExists("select nosuchcolumn from lodge"));
+    });
+
+    [Fact]
     public void SafeLodgeList_keeps_only_numbers()
     {
         MethodInfo safe = typeof(frmLoadDegree).GetMethod("SafeLodgeList", BindingFlags.Static | BindingFlags.NonPublic);
