@@ -64,8 +64,8 @@ namespace DegreePlanner
             }
 
             TheFile = File.ReadAllBytes(FullFileName);
-            // filesize is written only when the row is inserted. The update below sets just
-            // version and filedata.
+            // filesize is written when the row is inserted, and again with filedata by the
+            // update below.
             FileSize = TheFile.GetLength(0);
 
             SqlCmd = "select record from updatefile with(nolock) where filename = {0}";
@@ -92,12 +92,13 @@ namespace DegreePlanner
             // The bytes go in as a parameter instead of formatted text, so this uses a plain
             // SqlCommand on SQL's connection between DBConnect and DBClose.
             SQL.DBConnect();
-            SqlCmd = "update updatefile with(rowlock) set version = version + 1,filedata = @thefile where record = {0}";
+            SqlCmd = "update updatefile with(rowlock) set version = version + 1,filesize = @filesize,filedata = @thefile where record = {0}";
             SqlCmd = string.Format(SqlCmd, FileId);
             using (cmd = new SqlCommand(SqlCmd, SQL.GetConnection()))
             {
                 cmd.CommandType = CommandType.Text;
                 cmd.Parameters.AddWithValue("@thefile", TheFile);
+                cmd.Parameters.AddWithValue("@filesize", TheFile.Length);
                 cmd.ExecuteNonQuery();
             }
             SQL.DBClose();

@@ -101,18 +101,20 @@ public class DegreeTests : FormTest
     public void Update_file_stores_the_chosen_files_bytes_and_raises_its_version() => Ui(() =>
     {
         string file = Path.Combine(Path.GetTempPath(), "DegreePlanner.exe.new");
-        File.WriteAllBytes(file, Enumerable.Range(0, 20000).Select(i => (byte)i).ToArray());
         Menu<frmUpdateFile>("cmdUpdateFile", f =>
         {
             for (int upload = 0; upload < 2; upload++)
             {
+                int size = 20000 - upload * 19500;
+                File.WriteAllBytes(file, Enumerable.Range(0, size).Select(i => (byte)i).ToArray());
                 ExpectFile("Select File To Update", file, "Open");
                 Get<Button>(f, "cmdGetFile").PerformClick();
                 ExpectMessage("Update Successful");
                 Get<Button>(f, "cmdUpdateFile").PerformClick();
+                Assert.Equal(size + "|" + size, Scalar("select length(filedata) || '|' || filesize from updatefile where filename = 'DegreePlanner.exe.new'"));
             }
             f.Close();
         });
-        Assert.Equal("1|3|20000", Scalar("select count(*) || '|' || max(version) || '|' || max(length(filedata)) from updatefile where filename = 'DegreePlanner.exe.new'"));
+        Assert.Equal("1|3", Scalar("select count(*) || '|' || max(version) from updatefile where filename = 'DegreePlanner.exe.new'"));
     });
 }
