@@ -110,9 +110,18 @@ namespace DegreePlanner
                     if (After.Length > AfterDP.Length)
                     {
                         // Only the first dropped digit decides rounding. One is added to the kept
-                        // decimals, and they are left-padded back to the mask's width.
+                        // decimals, and they are left-padded back to the mask's width; when they
+                        // were all nines, the carry goes into the whole part, so 2.996 gives 3.00.
                         if (Convert.ToInt32(After.Substring(AfterDP.Length, 1)) >= 5)
+                        {
                             After = Convert.ToString(Convert.ToInt32(After.Substring(0, AfterDP.Length)) + 1).PadLeft(AfterDP.Length, '0');
+                            if (After.Length > AfterDP.Length)
+                            {
+                                After = After.Substring(1);
+                                ValueString = Convert.ToString(Math.Truncate(Value) + Math.Sign(Value)) + ValueString.Substring(StringLength);
+                                StringLength = ValueString.IndexOf('.');
+                            }
+                        }
                         else
                             After = After.Substring(0, AfterDP.Length);
                     }
@@ -346,10 +355,10 @@ namespace DegreePlanner
         public static int SqlBit(string Data)
         {
             // If it's numeric and not 0, return 1, otherwise return 0
-            if (char.IsNumber(Data, 0))
+            if (char.IsNumber(Data, 0) || (Data.Length > 1 && Data[0] == '-' && char.IsNumber(Data, 1)))
             {
-                // Only the first character chooses this branch. The whole string must then parse
-                // as a 16-bit integer, or this throws, as with "1x" or "40000".
+                // Only the first digit, after an optional minus sign, chooses this branch. The whole
+                // string must then parse as a 16-bit integer, or this throws, as with "1x" or "40000".
                 if (Convert.ToInt16(Data.Substring(0)) == 0)
                     return 0;
                 else

@@ -64,6 +64,23 @@ public class RuleTests : FormTest
     }
 
     [Fact]
+    public void Format_rounds_to_the_mask_and_carries_into_the_whole_part()
+    {
+        Assert.Equal("03.14", Utilities.Format(3.14159, "00.00"));
+        Assert.Equal("3.00", Utilities.Format(2.996, "0.00"));
+        Assert.Equal("10.00", Utilities.Format(9.996, "00.00"));
+    }
+
+    [Fact]
+    public void SqlBit_reads_non_zero_numbers_as_true()
+    {
+        Assert.Equal(1, Utilities.SqlBit("-1"));
+        Assert.Equal(0, Utilities.SqlBit("0"));
+        Assert.Equal(1, Utilities.SqlBit("true"));
+        Assert.Equal(0, Utilities.SqlBit("false"));
+    }
+
+    [Fact]
     public void FormatPhoneNumber_formats_only_ten_characters()
     {
         Assert.Equal("(012) 345-6789", Utilities.FormatPhoneNumber("0123456789"));
