@@ -124,6 +124,7 @@ namespace DegreePlanner
                 Microsoft.Win32.RegistryKey regkey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\SyveRa\DegreePlanner\frmDistrictCalendar");
                 // A missing value gives empty text, which LoadCalendar ignores.
                 cboDistrict.Text = (string)regkey.GetValue("District", "");
+                regkey.Close();
             }
             catch (Exception)
             {

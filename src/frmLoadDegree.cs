@@ -75,6 +75,7 @@ namespace DegreePlanner
             {
                 var regkey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\SyveRa\DegreePlanner\frmLoadDegree");
                 cboLodge.Text = (string)regkey.GetValue("Lodge", "");
+                regkey.Close();
             }
             catch (Exception)
             {

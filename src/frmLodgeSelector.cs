@@ -102,6 +102,7 @@ namespace DegreePlanner
                 RegistryKey TheRegistryKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\FENTEDOR Software Solutions\DegreePlanner\frmLodgeSelector");
                 // A missing value gives "", and any registry failure leaves no district chosen.
                 cboDistrict.Text = (string)TheRegistryKey.GetValue("District", "");
+                TheRegistryKey.Close();
             }
             catch (Exception)
             {
