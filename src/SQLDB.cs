@@ -216,15 +216,11 @@ namespace DegreePlanner
 
         public bool FetchExists(string SQLStatement)
         {
-            bool ret;
-
             RowIndex = 0;
             // Wraps the caller's query so the server returns a single 1 or 0 row.
             rsData = ExecuteStatement(string.Format("if exists ({0}) select 1 else select 0",SQLStatement));
 
-            ret = rsData != null && System.Convert.ToBoolean(rsData.Tables[0].Rows[0][0]);
-
-            return ret;
+            return rsData != null && System.Convert.ToBoolean(rsData.Tables[0].Rows[0][0]);
         }
 
         public bool FetchFirst(string SQLStatement)
@@ -270,7 +266,7 @@ namespace DegreePlanner
                 // A null first cell also falls back to DefaultValue.
                 if (rsData.Tables[0].Rows[0][0] == DBNull.Value)
                 {
-                    Ret = (int)DefaultValue;
+                    Ret = DefaultValue;
                 }
                 else
                 {
@@ -279,7 +275,7 @@ namespace DegreePlanner
             }
             else
             {
-                Ret = (int)DefaultValue;
+                Ret = DefaultValue;
             }
             return Ret;
         }
