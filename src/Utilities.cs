@@ -26,10 +26,9 @@ namespace DegreePlanner
             {
                 // "yyyy-mm-dd hh:mm:ss" becomes "mm/dd/yyyy hh:mm:ss". Without KeepTime the time
                 // is always written as midnight, whatever the input holds.
-                string MyDate = string.Format("{0}/{1}/{2} {3}",
+                return string.Format("{0}/{1}/{2} {3}",
                     TheDate.Substring(5,  2), TheDate.Substring(8, 2), TheDate.Substring(0, 4),
                     KeepTime ? TheDate.Substring(11, 8) : "00:00:00");
-                return MyDate;
             }
         }
 
@@ -187,7 +186,7 @@ namespace DegreePlanner
                         ValueString = "0" + ValueString;
                 }
 
-                return Convert.ToString(ValueString);
+                return ValueString;
             }
         }
 
@@ -359,7 +358,7 @@ namespace DegreePlanner
             {
                 // Only the first digit, after an optional minus sign, chooses this branch. The whole
                 // string must then parse as a 16-bit integer, or this throws, as with "1x" or "40000".
-                if (Convert.ToInt16(Data.Substring(0)) == 0)
+                if (Convert.ToInt16(Data) == 0)
                     return 0;
                 else
                     return 1;
