@@ -553,14 +553,14 @@ namespace DegreePlanner {
 
             // The left join lists every officer position, not just those the member holds.
             // Positions he does not hold get a morecord of 0.
-            SQL.FetchFirst( $"select o.officerid,isnull(mo.record,0) as morecord,o.degreeno,o.name as officer from officer o with(nolock) left outer join memberofficer mo with(nolock) on mo.officerid = o.officerid and mo.memberid = {LoadedMemberId} where o.degreeno <= {99} order by o.degreeno,o.officerorder" );
+            SQL.FetchFirst( $"select o.officerid,isnull(mo.record,0) as morecord,o.degreeno,o.name as officer from officer o with(nolock) left outer join memberofficer mo with(nolock) on mo.officerid = o.officerid and mo.memberid = {LoadedMemberId} where o.degreeno <= 99 order by o.degreeno,o.officerorder" );
             while ( !SQL.EOF() ) {
                 DataRow newRow = dtOfficers.NewRow();
                 newRow[0] = SQL.Value( "OfficerId" );
                 newRow[1] = SQL.Value( "MORecord" );
                 // Yes is derived from the record key: "0" gives false, any other key such as "412"
                 // gives true.
-                newRow[2] = ( SQL.Value( "MORecord" ) == "0" ? 0 : 1 ) != 0;
+                newRow[2] = SQL.Value( "MORecord" ) != "0";
                 newRow[3] = SQL.Value( "DegreeNo" );
                 newRow[4] = SQL.Value( "Officer" );
                 dtOfficers.Rows.Add( newRow );
@@ -574,14 +574,14 @@ namespace DegreePlanner {
         void LoadWorkGrid() {
             dtWork.Rows.Clear();
 
-            SQL.FetchFirst( $"select w.workid,isnull(mw.record,0) as mwrecord,w.degreeno,w.pages,w.name as work from work w with(nolock) left outer join memberwork mw with(nolock) on mw.workid = w.workid and mw.memberid = {LoadedMemberId} where w.degreeno <= {99} order by w.degreeno,w.workorder" );
+            SQL.FetchFirst( $"select w.workid,isnull(mw.record,0) as mwrecord,w.degreeno,w.pages,w.name as work from work w with(nolock) left outer join memberwork mw with(nolock) on mw.workid = w.workid and mw.memberid = {LoadedMemberId} where w.degreeno <= 99 order by w.degreeno,w.workorder" );
             while ( !SQL.EOF() ) {
                 DataRow newRow = dtWork.NewRow();
                 newRow[0] = SQL.Value( "WorkId" );
                 newRow[1] = SQL.Value( "MWRecord" );
                 // Same derivation as the officer grid: a zero MWRecord means the part is not
                 // assigned.
-                newRow[2] = ( SQL.Value( "MWRecord" ) == "0" ? 0 : 1 ) != 0;
+                newRow[2] = SQL.Value( "MWRecord" ) != "0";
                 newRow[3] = SQL.Value( "DegreeNo" );
                 newRow[4] = SQL.Value( "Pages" );
                 newRow[5] = SQL.Value( "Work" );
